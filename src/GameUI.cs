@@ -1,0 +1,8 @@
+public class GameUI : BaseUI {
+	public static GameUI instance;
+	public int score;
+
+	void Awake () {
+		instance = this;
+	}
+}

@@ -1,0 +1,5 @@
+public class Global {
+	public class AU_MAIN {
+		public const string click = "click";
+	}
+}

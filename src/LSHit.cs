@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LSHit {
+	public float power;
+	public GameObject owner;
+}

@@ -1,0 +1,4 @@
+public class RateDlg {
+	public static bool rating;
+	public static float startRateTime;
+}
