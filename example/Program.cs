@@ -69,7 +69,7 @@ public static class Scene {
 		float grown = T("Balloon").localScale.x;
 		bool passed = miss;
 		Say($"Menu opens: help at x {T("help").position.x}, {UnityFacade.instance().asked}");
-		Run(1);
+		Run(1.2f);
 		Say($"Balloon: {grown:F2} {T("Balloon").localScale.x:F2}");
 		Say($"Bullet: {enemy.hit.power} from {enemy.hit.owner.name}, gone {!hit}; off-layer passed {passed}, gone {!miss}");
 		Click("rate");

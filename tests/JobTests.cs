@@ -12,7 +12,7 @@ public class JobTests {
 	}
 
 	[Theory]
-	[InlineData("Balloon: 2.00 1.01")]
+	[InlineData("Balloon: 2.00 1.00")]
 	[InlineData("Bullet: 3 from Turret, gone True; off-layer passed True, gone True")]
 	[InlineData("Menu opens: help at x 0, banner Middle_Bottom")]
 	[InlineData("Menu buttons: game True, menu False")]
