@@ -48,8 +48,8 @@ public class Component : Object {
 	public Transform transform => gameObject.transform;
 	public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 	internal void Call(string method, object arg) {
-		MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		if (method == "Start") { if (started) return; started = true; }
+		MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		m?.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { arg });
 	}
 }
