@@ -1,4 +1,4 @@
-// The host's part: builds the scene as Unity would, plays it and prints what each job did.
+// The host's part: builds the scene, plays it and prints what each job did.
 using System;
 using UnityEngine;
 
@@ -33,7 +33,7 @@ public static class Scene {
 	}
 
 	static void Run(float seconds) {
-		for (float t = 0; t < seconds; t += 0.02f) Engine.Frame(0.02f);
+		for (float t = 0; t < seconds; t += 0.1f) Engine.Frame(0.1f);
 	}
 
 	static void Click(string button) {
@@ -65,13 +65,14 @@ public static class Scene {
 		Find("Input").AddComponent<UIInput>().text = "ENTER_NAME";
 
 		LSBullet hit = Fire(1 << 8), miss = Fire(1 << 9);
+		miss.usePhysic = true;
 		Run(0.9f);
 		float grown = T("Balloon").localScale.x;
-		bool passed = miss;
+		float z = miss.transform.position.z;
 		Say($"Menu opens: help at x {T("help").position.x}, {UnityFacade.instance().asked}");
 		Run(1.2f);
 		Say($"Balloon: {grown:F2} {T("Balloon").localScale.x:F2}");
-		Say($"Bullet: {enemy.hit.power} from {enemy.hit.owner.name}, gone {!hit}; off-layer passed {passed}, gone {!miss}");
+		Say($"Bullet: {enemy.hit.power} from {enemy.hit.owner.name}, gone {!hit}; off-layer at z {z:F0}, gone {!miss}");
 		Click("rate");
 		Run(30);
 		Find("MainMenu").SendMessage("OnApplicationFocus", true);

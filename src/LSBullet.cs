@@ -31,7 +31,7 @@ public class LSBullet : MonoBehaviour {
 		// Lifetime counts real time, so it keeps expiring even while Time.timeScale is paused or
 		// slowed.
 		if (Time.realtimeSinceStartup - start < lifeTime) {
-			trans.Translate (Vector3.forward * (speed+parentSpeed) * Time.smoothDeltaTime);
+			trans.Translate (Vector3.forward * (speed+parentSpeed) * (usePhysic ? Time.deltaTime : Time.smoothDeltaTime));
 			Collider[] enemys = Physics.OverlapSphere (transform.position, colliderRadius, enemyLayer);
 			if(enemys.Length > 0){
 				LSHit hit = new LSHit();

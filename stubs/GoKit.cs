@@ -14,7 +14,6 @@ public class AbstractGoTween {
 	public AbstractGoTween setOnCompleteHandler(Action<AbstractGoTween> onComplete) { done = onComplete; return this; }
 }
 
-// A config is the tween that Go.to starts.
 public class GoTweenConfig : AbstractGoTween {
 	public GoTweenConfig position(Vector3 end, bool isRelative) { this.end = end; return this; }
 	public GoTweenConfig setEaseType(GoEaseType easeType) => this;

@@ -1,4 +1,4 @@
-// Plain stand-in for the Unity engine; the host drives its frame loop.
+// Plain stand-in for the Unity engine.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -99,10 +99,11 @@ public static class Physics {
 
 public static class Engine {
 	public static void Frame(float seconds) {
-		Time.deltaTime = Time.smoothDeltaTime = seconds;
+		Time.smoothDeltaTime = seconds;
 		Time.realtimeSinceStartup += seconds;
 		foreach (string method in new[] { "Start", "FixedUpdate", "Update" })
-			foreach (GameObject g in GameObject.All.ToArray()) if (g && g.active) g.SendMessage(method);
+			for (float t = Time.deltaTime = method == "FixedUpdate" ? 0.02f : seconds; t <= seconds; t += Time.deltaTime)
+				foreach (GameObject g in GameObject.All.ToArray()) if (g && g.active) g.SendMessage(method);
 		Input.pressed = null;
 	}
 }

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-// Checks each job's line as dotnet run prints it.
+// Checks each job's line from dotnet run.
 public class JobTests {
 	static StringWriter played = new StringWriter();
 
@@ -13,7 +13,7 @@ public class JobTests {
 
 	[Theory]
 	[InlineData("Balloon: 2.00 1.00")]
-	[InlineData("Bullet: 3 from Turret, gone True; off-layer passed True, gone True")]
+	[InlineData("Bullet: 3 from Turret, gone True; off-layer at z 9, gone True")]
 	[InlineData("Menu opens: help at x 0, banner Middle_Bottom")]
 	[InlineData("Menu buttons: game True, menu False")]
 	[InlineData("Rating: market://details?id=com.example.game 1")]

@@ -31,7 +31,6 @@ namespace IceEngine.Patterns {
 namespace IceEngine.Commands {
 	public class Commands {
 		public const string EXIT = "EXIT", PLAYSOUND = "PLAYSOUND", GAME_PLAY = "GAME_PLAY", GAME_RESTART = "GAME_RESTART", RATE = "RATE";
-		// Each names the screen it shows.
 		public const string MAIN_MENU = "MainMenu", HELP = "Help", RANK = "Rank";
 	}
 }
