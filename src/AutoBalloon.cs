@@ -4,7 +4,7 @@ using UnityEngine;
 public class AutoBalloon : MonoBehaviour {
 
 	private Transform trans;
-	private bool isExpend = true;
+	private bool isExpand = true;
 	private float MaxScaleLength;//最大体积
 	private float MinScaleLength;//最小体积
 	/// <summary>
@@ -25,14 +25,14 @@ public class AutoBalloon : MonoBehaviour {
 	
 	// 保证脚本的平滑执行
 	void FixedUpdate () {
-		if (isExpend)
+		if (isExpand)
 		{
 			trans.localScale = Vector3.SmoothDamp(trans.localScale, MaxScale, ref velocity, smoothTime);
 			// Squared lengths are compared, so accuracy is in squared scale units, and arrival is
 			// judged by overall size, not per axis.
 			if (Vector3.SqrMagnitude(trans.localScale) - MaxScaleLength >= -accuracy)
 			{
-				isExpend = false;
+				isExpand = false;
 			}
 		}
 		else
@@ -40,7 +40,7 @@ public class AutoBalloon : MonoBehaviour {
 			trans.localScale = Vector3.SmoothDamp(trans.localScale, MinScale, ref velocity, smoothTime);
 			if (Vector3.SqrMagnitude(trans.localScale) - MinScaleLength <= accuracy)
 			{
-				isExpend = true;
+				isExpand = true;
 			}
 		}
 	}
