@@ -68,7 +68,7 @@ public class OverDlg : PauseDlg {
 
 	public bool isShow()
 	{
-		return !(!gameObject || !gameObject.active);
+		return gameObject && gameObject.active;
 	}
 
 	void OnClick()
