@@ -110,8 +110,7 @@ public class MainMenu : BaseUI {
 	{
 		IFacade fac = Facade.Instance;
 		fac.SendNotification(Commands.PLAYSOUND, Global.AU_MAIN.click);
-		var name = UICamera.lastHit.collider.gameObject.name;
-		switch(name)
+		switch(UICamera.lastHit.collider.gameObject.name)
 		{
 			case "play":
 				fac.SendNotification(Commands.GAME_PLAY);
